@@ -275,6 +275,8 @@ public class ProductPaths {
         // folder.
         filePath = filePath.Replace("{ProgramData}", Environment.GetEnvironmentVariable(_progDataEnvVariable) ?? Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
         filePath = filePath.Replace("{ReleaseNumber}", releaseNumber);
+        // The templates use Windows separators; elsewhere a backslash would be part of a name.
+        filePath = filePath.Replace('\\', Path.DirectorySeparatorChar);
 
         return filePath;
     }
