@@ -39,7 +39,7 @@ namespace DALVERA.Common.AppConfig
             set
             {
                 // Init application config file, open or create it
-                if (value != null && value.Length >= 0)
+                if (value != null && value.Length > 0)
                 {
                     _appConfigFile = value;
                     _applicationConfig = OpenConfigFile(value);
