@@ -27,7 +27,7 @@ Console.WriteLine($"DiagServicePort changed to {ConfigSettings.DiagServicePort} 
 
 // An illumination probe from a JSON catalog record
 var record = JsonConvert.DeserializeObject<IlluminationCatalogRfidData>(
-    @"{ ""CatalogNumber"": ""8065751010"", ""ProbeTypeDescriptorRaw"": 3, ""Gauge"": 25, ""IsPlus"": true,
+    @"{ ""CatalogNumber"": ""IL-2525"", ""ProbeTypeDescriptorRaw"": 3, ""Gauge"": 25, ""IsPlus"": true,
         ""LightHazardConstants"": { ""DefaultLumFlux"": 12.5, ""TipMeltingLumFlux"": 40.0 } }");
 var probe = new IlluminationProbeRfidData(record);
 Console.WriteLine($"Probe validated: {probe.IsDataValidated}");
