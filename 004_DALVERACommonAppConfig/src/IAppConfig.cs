@@ -129,11 +129,7 @@ namespace DALVERA.Common.AppConfig
             get { return ConfigManager.ParseBool("RunWithoutMonitorApp"); }
         }
 
-        /// <summary>
-        /// The attribute default comes from DisplaySplashScreen, so BypassSplashScreen defaults to
-        /// true.
-        /// </summary>
-        [ConfigField("CommonSettings", "General", ConfigDefaults.DisplaySplashScreen, "If true, startup splash screen is hidden.")]
+        [ConfigField("CommonSettings", "General", !ConfigDefaults.DisplaySplashScreen, "If true, startup splash screen is hidden.")]
         public static bool BypassSplashScreen
         {
             get { return ConfigManager.ParseBool("BypassSplashScreen"); }

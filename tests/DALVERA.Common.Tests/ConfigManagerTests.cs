@@ -21,6 +21,8 @@ namespace DALVERA.Common.Tests
                 Assert.NotNull(ConfigManager.GetDefaultSettingField(field.Section, prop.Name));
             }
             Assert.Equal("500", ConfigManager.GetDefaultSettingField("CommonSettings", "HeartbeatMaxResponseTimeMs"));
+            Assert.Contains("<add key=\"BypassSplashScreen\" value=\"False\" />", file);
+            Assert.False(ConfigSettings.BypassSplashScreen);
 
             try
             {
