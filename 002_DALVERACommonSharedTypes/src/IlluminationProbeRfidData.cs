@@ -113,9 +113,8 @@ namespace DALVERA.Common.SharedTypes
 
             logMessage.Append(Environment.NewLine);
             logMessage.Append("Illuminator RFID Data being used: " + Environment.NewLine);
-            // This throws if CatalogNumber is null, which can happen when the catalog record had
-            // no number.
-            logMessage.Append("CatalogNumber: " + this.CatalogNumber.ToString() + System.Environment.NewLine);
+            // A catalog record with no number leaves CatalogNumber null, which logs as empty.
+            logMessage.Append("CatalogNumber: " + this.CatalogNumber?.ToString() + System.Environment.NewLine);
             logMessage.Append("Gauge: " + this.Gauge.ToString() + System.Environment.NewLine);
             logMessage.Append("ProbeTypeDescriptor: " + this.ProbeTypeDescriptor.ToString() + System.Environment.NewLine);
             logMessage.Append("IsPlus: " + this.IsPlus.ToString() + System.Environment.NewLine);

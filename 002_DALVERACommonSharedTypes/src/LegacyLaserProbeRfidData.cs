@@ -74,9 +74,8 @@ namespace DALVERA.Common.SharedTypes
 
             logMessage.Append(Environment.NewLine);
             logMessage.Append("Legacy Laser RFID Data being used: " + Environment.NewLine);
-            // This throws when CatalogNumber is null, which can come from a catalog record with no
-            // number.
-            logMessage.Append("CatalogNumber: " + this.CatalogNumber.ToString() + System.Environment.NewLine);
+            // A catalog record with no number leaves CatalogNumber null, which logs as empty.
+            logMessage.Append("CatalogNumber: " + this.CatalogNumber?.ToString() + System.Environment.NewLine);
             logMessage.Append("IsEndo: " + IsEndo.ToString() + System.Environment.NewLine);
             logMessage.Append("IsLio: " + IsLio.ToString() + System.Environment.NewLine);
             logMessage.Append("IsPlus: " + IsPlus.ToString() + System.Environment.NewLine);

@@ -140,18 +140,36 @@ public class VitProbeGauge
                 return "23";
             }
             
-            // Every Ga variant in this group returns the same label, so the label does not follow
-            // the gauge in the member name.
             case ProbeType.VitGalliumHydrogenArsenideGa20:
+            {
+                return "20";
+            }
+            
             case ProbeType.VitGalliumHydrogenArsenideGa23:
+            {
+                return "23";
+            }
+            
             case ProbeType.VitGalliumHydrogenArsenideGa25:
-            case ProbeType.VitGalliumHydrogenArsenideGa27:
             {
                 return "25";
             }
             
+            case ProbeType.VitGalliumHydrogenArsenideGa27:
+            {
+                return "27";
+            }
+            
             case ProbeType.MslpGa23:
+            {
+                return "23";
+            }
+            
             case ProbeType.MslpGa25:
+            {
+                return "25";
+            }
+            
             case ProbeType.MslpGa27:
             {
                 return "27";

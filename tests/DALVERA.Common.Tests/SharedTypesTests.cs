@@ -55,8 +55,9 @@ namespace DALVERA.Common.Tests
             Assert.Contains("24", Assert.Throws<UnhandledCaseException>(() => new IlluminationProbeRfidData(new IlluminationCatalogRfidData("IL-1", 3, 24, false, false, false))).Message);
             Assert.Contains("15", Assert.Throws<UnhandledCaseException>(() => new IlluminationProbeRfidData(new IlluminationCatalogRfidData("IL-1", 15, 20, false, false, false))).Message);
 
-            var withoutConstants = new IlluminationProbeRfidData(new IlluminationCatalogRfidData("IL-1", 0, 27, false, false, false));
+            var withoutConstants = new IlluminationProbeRfidData(new IlluminationCatalogRfidData(null, 0, 27, false, false, false));
             Assert.False(withoutConstants.IsDataValidated);
+            Assert.Contains("CatalogNumber: " + System.Environment.NewLine, withoutConstants.ToLogString());
             Assert.Equal(IlluminatorGaugeSizes.Ga27, withoutConstants.Gauge);
             Assert.Equal(IlluminatorProbeTypeDescriptors.Undefined, withoutConstants.ProbeTypeDescriptor);
         }
@@ -72,6 +73,7 @@ namespace DALVERA.Common.Tests
             Assert.Equal((false, true), (lio.IsEndo, lio.IsLio));
             Assert.Equal((false, false), (other.IsEndo, other.IsLio));
             Assert.Contains("IsLio: True", lio.ToLogString());
+            Assert.Contains("CatalogNumber: " + System.Environment.NewLine, new LegacyLaserProbeRfidData(new LaserCatalogRfidData()).ToLogString());
 
             var constants = JsonConvert.DeserializeObject<LightHazardConstants>(@"{ ""IsDataValidated"": true }");
             var mslp = new MslpLaserProbeRfidData(false, "MS-25", LaserGaugeSizes.Ga25, MslpFiberTypes.Ofs, constants);
@@ -85,7 +87,7 @@ namespace DALVERA.Common.Tests
         {
             var mslp = new VitProbeGauge(ProbeType.MslpGa25);
             Assert.Equal(ProbeType.MslpGa25, mslp.ToProbeType());
-            Assert.Equal((CannulaType.MiniSlotLaserProbe, HpType.VitProbe, "27"), (mslp.ToCannulaType(), mslp.ToHpType(), mslp.ToDisplayString()));
+            Assert.Equal((CannulaType.MiniSlotLaserProbe, HpType.VitProbe, "25"), (mslp.ToCannulaType(), mslp.ToHpType(), mslp.ToDisplayString()));
             var invalid = new VitProbeGauge(ProbeType.IiacInvalid);
             Assert.Equal((CannulaType.Undetected, HpType.Invalid, "25"), (invalid.ToCannulaType(), invalid.ToHpType(), invalid.ToDisplayString()));
             var undetected = new VitProbeGauge();
@@ -97,7 +99,7 @@ namespace DALVERA.Common.Tests
             Assert.Contains("99", Assert.Throws<UnhandledCaseException>(() => unmapped.ToDisplayString()).Message);
 
             var vit = new VitProbeRfidData(true, "VP-20", new VitProbeGauge(ProbeType.VitGalliumHydrogenArsenideGa20), false, true, false, false, false, false, 10000, CutTables.CutTable3);
-            Assert.Contains("Gauge: 25", vit.ToLogString());
+            Assert.Contains("Gauge: 20", vit.ToLogString());
             Assert.Contains("CutTable: CutTable3", vit.ToLogString());
         }
 
