@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
@@ -16,10 +17,10 @@ namespace DALVERA.Common.AppConfig
         /// </summary>
         private static int _maxFileAccessRetry = 20;            //  2 sec total
         /// <summary>
-        /// This is a plain Dictionary with no lock, while watcher events arrive on thread-pool
-        /// threads alongside registration calls.
+        /// Concurrent, because watcher events arrive on thread-pool threads alongside
+        /// registration calls.
         /// </summary>
-        private static Dictionary<string, ConfigMonitorEntry> _monitoredConfigs = new Dictionary<string, ConfigMonitorEntry>();
+        private static ConcurrentDictionary<string, ConfigMonitorEntry> _monitoredConfigs = new ConcurrentDictionary<string, ConfigMonitorEntry>();
         private static FileSystemWatcher _watcher = new FileSystemWatcher();
 
         static ConfigMonitor()
@@ -79,7 +80,7 @@ namespace DALVERA.Common.AppConfig
             {
                 // Registering the same file again reuses its entry, so handlers add up on one
                 // event.
-                _monitoredConfigs[configFile] = new ConfigMonitorEntry(configFile);
+                _monitoredConfigs.TryAdd(configFile, new ConfigMonitorEntry(configFile));
             }
 
             //Add the client (hook up its handler to the configuration change event

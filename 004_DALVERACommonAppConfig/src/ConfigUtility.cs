@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 
 namespace DALVERA.Common.AppConfig;
@@ -83,7 +84,7 @@ public static class ConfigUtility {
                 break;
 
             case nameof(Double):
-                Assert(Double.TryParse(attribute.DefaultValue, out var _), $"Default value '{attribute.DefaultValue}' for property '{propInfo.Name}' is not a valid double");
+                Assert(Double.TryParse(attribute.DefaultValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var _), $"Default value '{attribute.DefaultValue}' for property '{propInfo.Name}' is not a valid double");
                 break;
 
             case nameof(Boolean):

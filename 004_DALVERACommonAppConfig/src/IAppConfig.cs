@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Collections.Generic;
+using System.Globalization;
 using DALVERA.Common.Helper;
 
 namespace DALVERA.Common.AppConfig
@@ -243,10 +244,9 @@ namespace DALVERA.Common.AppConfig
         [ConfigField("diagSettings", "7.0", "Time interval for which data is stored.")]
         public static double DiagFileInterval
         {
-            // double.Parse uses the current culture, so "7.0" may not parse under cultures that
-            // use a comma as the decimal separator.
-            get => double.Parse(ConfigUtility.GetConfigField(MethodBase.GetCurrentMethod()));
-            set => ConfigUtility.UpdateConfigField(MethodBase.GetCurrentMethod(), value.ToString());
+            // The file keeps a dot as the decimal separator whatever the current culture.
+            get => double.Parse(ConfigUtility.GetConfigField(MethodBase.GetCurrentMethod()), CultureInfo.InvariantCulture);
+            set => ConfigUtility.UpdateConfigField(MethodBase.GetCurrentMethod(), value.ToString(CultureInfo.InvariantCulture));
         }
 
         [ConfigField("diagSettings", "10", "File access retry interval when file is not shared.")]

@@ -219,7 +219,7 @@ public class ProductPaths {
     /// Windows event logs store location
     /// </summary>
     public static string WindowsLogPath
-        => @"D:\Windows\System32\winevt\Logs";
+        => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "winevt", "Logs");
 
     /// <summary>
     /// Diagnostic data location

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using DALVERA.Common.AppConfig;
@@ -71,6 +72,7 @@ namespace DALVERA.Common.Tests
         [Fact]
         public void TypedSettings_ReadFileValues_AndFallBackToDefaultOnBadText()
         {
+            CultureInfo culture = CultureInfo.CurrentCulture;
             try
             {
                 ConfigSettings.DiagServicePort = 8123;
@@ -89,9 +91,17 @@ namespace DALVERA.Common.Tests
                 Assert.Equal(1000, ConfigSettings.HeartbeatIntervalMs);
                 Assert.Equal(1000u, ConfigManager.ParseUint("HeartbeatIntervalMs"));
                 Assert.True(ConfigSettings.IsStartupSequenceEnabled);
+
+                // The file holds "7.0" whatever the culture that reads or writes it.
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(7.0, ConfigSettings.DiagFileInterval);
+                ConfigSettings.DiagFileInterval = 7.5;
+                Assert.Equal("7.5", ConfigManager.GetDefaultSettingField("diagSettings", "DiagFileInterval"));
             }
             finally
             {
+                CultureInfo.CurrentCulture = culture;
+                ConfigManager.UpdateDefaultSettingField("diagSettings", "DiagFileInterval", "7.0");
                 ConfigSettings.DiagServicePort = 7777;
                 ConfigManager.UpdateDefaultSettingField("CommonSettings", "HeartbeatIntervalMs", "1000");
                 ConfigManager.UpdateDefaultSettingField("CommonSettings", "IsStartupSequenceEnabled", "True");
@@ -133,6 +143,16 @@ namespace DALVERA.Common.Tests
         public void ValidateProperties_AcceptsConfigSettings_AndRejectsBadDefaultOrType()
         {
             ConfigUtility.ValidateProperties(typeof(ConfigSettings));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+                ConfigUtility.ValidateProperties(typeof(ConfigSettings));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.Contains("not a valid integer", Assert.Throws<AppConfigurationException>(() => ConfigUtility.ValidateProperties(typeof(BadDefaultSettings))).Message);
             Assert.Contains("invalid type", Assert.Throws<AppConfigurationException>(() => ConfigUtility.ValidateProperties(typeof(UnsupportedTypeSettings))).Message);

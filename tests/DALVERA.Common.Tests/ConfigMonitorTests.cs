@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using DALVERA.Common.AppConfig;
 using DALVERA.Common.Helper;
 using Xunit;
@@ -43,6 +44,11 @@ namespace DALVERA.Common.Tests
             Assert.True(Retry.RetryUntilSuccessOrTimeout(() => kept.Contains("v3"), TimeSpan.FromMilliseconds(20), TimeSpan.FromSeconds(5)));
             Assert.DoesNotContain("v3", removed);
             ConfigMonitor.RemoveConfigMonitor("monitor-test.json", keptHandler);
+
+            // Clients register from several threads at once; each still gets its initial content.
+            var initial = new ConcurrentQueue<string>();
+            Parallel.For(0, 20000, i => ConfigMonitor.AddConfigMonitor($"parallel-{i}.json", (sender, e) => initial.Enqueue(e.data)));
+            Assert.Equal(20000, initial.Count);
         }
     }
 }
