@@ -33,19 +33,12 @@ namespace DALVERA.Common.SharedTypes
         }
 
 
-        /// <summary>
-        /// The temporaries have no effect on the outcome; each argument is stored unchanged.
-        /// </summary>
         public LaserCatalogRfidData( string catalogNumber, UInt32  probeTypeDescriptor, UInt32 gauge, bool isPlus )
         {
-            string                                 catalogNumberTemp = catalogNumber;
-            UInt32                                 probeTypeDescriptorTemp   = probeTypeDescriptor;
-            UInt32                                 gaugeTemp = gauge;
-            bool                                            isPlusTemp      = isPlus;
-            CatalogNumber            = catalogNumberTemp;
-            ProbeTypeDescriptor      = probeTypeDescriptorTemp;
-            Gauge                    = gaugeTemp;
-            IsPlus                   = isPlusTemp;
+            CatalogNumber            = catalogNumber;
+            ProbeTypeDescriptor      = probeTypeDescriptor;
+            Gauge                    = gauge;
+            IsPlus                   = isPlus;
         }
     }
 }

@@ -25,12 +25,8 @@ namespace DALVERA.Common.SharedTypes
         public PneumaticHandleRfidData(bool isDataValidated,
                                        bool isVfcHandle)
         {
-            // The temporaries have no effect on the stored values.
-            bool isDataValidatedTemp = isDataValidated;
-            bool isVfcHandleTemp = isVfcHandle;
-
-            IsDataValidated = isDataValidatedTemp;
-            IsVfcHandle = isVfcHandleTemp;
+            IsDataValidated = isDataValidated;
+            IsVfcHandle = isVfcHandle;
         }
 
         /// <summary>

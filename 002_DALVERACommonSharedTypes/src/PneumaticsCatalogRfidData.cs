@@ -31,13 +31,9 @@ namespace DALVERA.Common.SharedTypes
 
         public PneumaticsCatalogRfidData( string catalogNumber, bool isVfcHp, bool isPneumaticsHp )
         {
-            string catalogNumberTemp       = catalogNumber;
-            bool   isVfcHpTemp             = isVfcHp;
-            bool   isPneumaticsHpTemp      = isPneumaticsHp;
-
-            CatalogNumber       = catalogNumberTemp;
-            IsVfcHp             = isVfcHpTemp;
-            IsPneumaticsHp      = isPneumaticsHpTemp;
+            CatalogNumber       = catalogNumber;
+            IsVfcHp             = isVfcHp;
+            IsPneumaticsHp      = isPneumaticsHp;
         }
     }
 }

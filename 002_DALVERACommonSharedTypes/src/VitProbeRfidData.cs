@@ -28,12 +28,10 @@ namespace DALVERA.Common.SharedTypes
         /// </summary>
         public VitProbeRfidData()
         {
-            // Each instance gets its own gauge object instead of sharing one.
-            VitProbeGauge guage = new VitProbeGauge();
-
             IsDataValidated = false;
             CatalogNumber = "";
-            this.Gauge = guage;
+            // Each instance gets its own gauge object instead of sharing one.
+            this.Gauge = new VitProbeGauge();
             IsAnterior = false;
             IsHyperVit = false;
             IsPlus = false;
@@ -60,30 +58,17 @@ namespace DALVERA.Common.SharedTypes
                                 uint maxRate,
                                 CutTables cutTable)
         {
-            // The temporaries have no effect; each argument is assigned unchanged below.
-            bool isDataValidatedTemp = isDataValidated;
-            string catalogNumberTemp = catalogNumber;
-            VitProbeGauge gaugeTemp = gauge;
-            bool isAnteriorTemp = isAnterior;
-            bool isHyperVitTemp = isHyperVit;
-            bool isPlusTemp = isPlus;
-            bool isBeveledTemp = isBeveled;
-            bool isShortTemp = isShort;
-            bool isDynamicStiffenerTemp = isDynamicStiffener;
-            uint maxRateTemp = maxRate;
-            CutTables cutTableTemp = cutTable;
-
-            IsDataValidated = isDataValidatedTemp;
-            CatalogNumber = catalogNumberTemp;
-            Gauge = gaugeTemp;
-            IsAnterior = isAnteriorTemp;
-            IsHyperVit = isHyperVitTemp;
-            IsPlus = isPlusTemp;
-            IsBeveled = isBeveledTemp;
-            IsShort = isShortTemp;
-            IsDynamicStiffener = isDynamicStiffenerTemp;
-            MaxRate = maxRateTemp;
-            CutTable = cutTableTemp;
+            IsDataValidated = isDataValidated;
+            CatalogNumber = catalogNumber;
+            Gauge = gauge;
+            IsAnterior = isAnterior;
+            IsHyperVit = isHyperVit;
+            IsPlus = isPlus;
+            IsBeveled = isBeveled;
+            IsShort = isShort;
+            IsDynamicStiffener = isDynamicStiffener;
+            MaxRate = maxRate;
+            CutTable = cutTable;
         }
 
         /// <summary>
