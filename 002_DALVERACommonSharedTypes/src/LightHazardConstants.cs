@@ -83,8 +83,8 @@ namespace DALVERA.Common.SharedTypes
             double isoOutMaxPeakTherm,
             double isoOutNormSDev,
             double isoInMaxPeakAphakic,
-            double IsoInNormSDev,
-            double IsoInMaxPeakTherm,
+            double isoInNorm,
+            double isoInMaxPeakTherm,
             double isoInNormSDev,
             double probeOutAvgX,
             double probeOutAvgY,
@@ -111,8 +111,8 @@ namespace DALVERA.Common.SharedTypes
             this.IsoOut_MaxPeakThermIrrLumFluxRatio = isoOutMaxPeakTherm;
             this.IsoOut_NormSdevMaxPeakRetThermalIrr = isoOutNormSDev;
             this.IsoIn_MaxPeakAphakicIrrLumFluxRatio = isoInMaxPeakAphakic;
-            this.IsoIn_NormSdevMaxPeakRetAphakicIrr = IsoInNormSDev;
-            this.IsoIn_MaxPeakThermIrrLumFluxRatio = IsoInMaxPeakTherm;
+            this.IsoIn_NormSdevMaxPeakRetAphakicIrr = isoInNorm;
+            this.IsoIn_MaxPeakThermIrrLumFluxRatio = isoInMaxPeakTherm;
             this.IsoIn_NormSdevMaxPeakRetThermalIrr = isoInNormSDev;
             this.ProbeOutAvgXChromaticity = probeOutAvgX;
             this.ProbeOutAvgYChromaticity = probeOutAvgY;
