@@ -24,13 +24,13 @@ public static class Retry
         // Keyed by exception type name, so only the first exception of each type is kept; repeats
         // of the same type are dropped.
         var exceptionList = new Dictionary<string, Exception>();
-        int resetCount = 0;
+        int failureCount = 0;
 
         while (true)
         {
             try
             {
-                if (resetCount > 0)
+                if (failureCount > 0)
                 {
                     // A default token is never cancelled, so only a supplied token can stop the
                     // loop here.
@@ -40,7 +40,7 @@ public static class Retry
                     }
 
                     // Receives the failure count so far, e.g. 1 after the first failed attempt.
-                    if (exitCondition(resetCount))
+                    if (exitCondition(failureCount))
                     {
                         break;
                     }
@@ -53,7 +53,7 @@ public static class Retry
             {
                 if (!exceptionList.ContainsKey(e.GetType().ToString()))
                     exceptionList[e.GetType().ToString()] = e;
-                resetCount++;
+                failureCount++;
             }
         }
         throw new AggregateException(exceptionList.Values);
